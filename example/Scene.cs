@@ -1,5 +1,5 @@
 // An example host that does Unity's part: it builds in code what the missing scene held, and plays it
-// from standard input: "X Y" touches that screen pixel for one frame, "S" lets S seconds go by.
+// from standard input: "X Y" touches that screen pixel for a frame (in a row, held), "S" lets S seconds go by.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -37,11 +37,12 @@ static class Scene {
 		for(string line; (line = Console.ReadLine()) != null;)
 		{
 			var n = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(float.Parse).ToArray();
+			var phase = Input.touchCount > 0 ? TouchPhase.Stationary : TouchPhase.Began;
+			Input.touches.Clear();
 			if(n.Length == 2)
 			{
-				Input.touches.Add(new Touch(new(n[0], n[1])));
+				Input.touches.Add(new Touch(new(n[0], n[1]), phase));
 				Engine.Step(.1f);
-				Input.touches.Clear();
 			}
 			else if(n.Length == 1)
 			{

@@ -7,7 +7,7 @@ public class NumControl : MonoBehaviour {
 	private int mscore;
 
 	/// <summary>
-	/// The first read loads the saved score from PlayerPrefs; the setter only stores the value and
+	/// The first read loads the saved score from PlayerPrefs; the setter saves the value and
 	/// redraws the score text.
 	/// </summary>
 	private int _score {
@@ -23,6 +23,7 @@ public class NumControl : MonoBehaviour {
 		set{
 			mscore = value;
 			RedrawUI(mscore);
+			SaveScore();
 		}
 	}
 

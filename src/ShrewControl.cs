@@ -70,8 +70,8 @@ public class ShrewControl: MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Only single-finger touches are tested, mapped through the camera named "Shrew Camera".
-		if(Input.touchCount == 1)
+		// Only a single finger, as it lands, is tested, mapped through the camera named "Shrew Camera".
+		if(Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began)
 		{
 			Vector3 pos = shrewCamera.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Debug.Log(pos);

@@ -11,7 +11,8 @@ namespace UnityEngine;
 
 public record struct Vector2(float x, float y);
 public record struct Vector3(float x, float y, float z);
-public record struct Touch(Vector2 position);
+public record struct Touch(Vector2 position, TouchPhase phase);
+public enum TouchPhase { Began, Stationary }
 public record WaitForSeconds(float seconds);
 
 public class Object {
