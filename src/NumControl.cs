@@ -61,8 +61,7 @@ public class NumControl : MonoBehaviour {
 
 	
 	void RedrawUI(int num) {
-		string numString = num.ToString();
-		GetComponentInChildren<TextMesh>().text = "Score: " + numString;
+		GetComponentInChildren<TextMesh>().text = "Score: " + num;
 	}
 
 }
